@@ -1,5 +1,4 @@
 using PowerMeterUtility.Utility;
-using PowerMeterUtility.Helps;
 using WISE_Firmware_Uploader.PluginCore.Localization;
 using System;
 using System.Threading;
@@ -109,7 +108,7 @@ namespace WISERuleUtility
 					driverRetVal = (Int32)UdpHelper.USearch_Init(54321);
 					if((driverRetVal != 0))
 					{
-                        string retMsg = TextHelper.GetString("Label.SearchInitialFailed");
+                        string retMsg = TextHelper.GetString("SearchInitialFailed");
 						// The driver's return code is filled into the localized message.
 						UdpStatusText = string.Format(retMsg, driverRetVal.ToString());
 						return;
@@ -379,7 +378,7 @@ namespace WISERuleUtility
             }
             else
             {
-                string info = TextHelper.GetString("Title.InfoDialog");
+                string info = TextHelper.GetString("InfoDialog");
                 string msg = TextHelper.GetString("Info.SelectDeviceForConnection");
                 MessageBox.Show(msg, info, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
