@@ -137,8 +137,6 @@ namespace WISERuleUtility
             // 
             // ConfigServerDialog
             // 
-            this.AcceptButton = this.btn_OK;
-            this.CancelButton = this.btn_Cancel;
             this.ClientSize = new System.Drawing.Size(342, 270);
             this.Controls.Add(this.label_ModuleType);
             this.Controls.Add(this.textBox_ModuleType);
