@@ -37,10 +37,10 @@ namespace WISERuleUtility
         public void InitializeCustomization()
         {   
 			// Proc_SearchDevice runs on this thread, off the UI thread, so every control access
-			// inside it goes through Invoke.
+			// inside it goes through Invoke. The thread starts once the window is shown.
 			autoSearchThread = new System.Threading.Thread(Proc_SearchDevice);
             System.Threading.Thread.Sleep(200);
-			autoSearchThread.Start();
+			this.Shown += (sender, e) => autoSearchThread.Start();
 			
             lvwColumnSorter = new ListViewColumnSorter();
 			this.listView_udp.ListViewItemSorter = lvwColumnSorter;
@@ -405,6 +405,12 @@ namespace WISERuleUtility
 				catch
 				{
 				}
+			}
+			else if(UdpHelper.IsUdpInited)
+			{
+				//the search has ended: free the udp command channel
+				UdpHelper.IsUdpInited = false;
+				UdpHelper.USearch_Close();
 			}
         }
 

@@ -89,7 +89,17 @@ namespace WISE_Firmware_Uploader.Tests
         [Fact]
         public void SearchListsTheModulesAndColumnClicksSortThem()
         {
-            UdpSearchDialog dialog = OpenSearchDialog();
+            UdpSearchDialog dialog = new UdpSearchDialog();
+            Thread.Sleep(500);
+            // The search waits for the window, and then reaches the buttons only through Invoke.
+            Button search = Find<Button>(dialog, "btn_Search");
+            Assert.True(search.Enabled);
+            int uiThread = Thread.CurrentThread.ManagedThreadId;
+            bool changedElsewhere = false;
+            search.EnabledChanged += (sender, e) => changedElsewhere |= Thread.CurrentThread.ManagedThreadId != uiThread;
+            dialog.Show();
+            PumpUntil(() => !SearchThread(dialog).IsAlive);
+            Assert.False(changedElsewhere);
             ListView list = Find<ListView>(dialog, "listView_udp");
             Assert.Equal(new[] { "MOD-A100", "boiler", "192.168.1.10", "255.255.255.0", "192.168.1.1", "00:D0:C9:00:00:01", "OFF" },
                          list.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Take(7).Select(s => s.Text));
