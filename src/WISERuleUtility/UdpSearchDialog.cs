@@ -105,8 +105,8 @@ namespace WISERuleUtility
 				//Init the udp environment
 				if(!UdpHelper.IsUdpInited)
 				{
-					driverRetVal = (Int32)UdpHelper.USearch_Init(54321);
-					if((driverRetVal != 0))
+					driverRetVal = UdpHelper.USearch_Init(54321);
+					if(driverRetVal != 0)
 					{
                         string retMsg = TextHelper.GetString("SearchInitialFailed");
 						// The driver's return code is filled into the localized message.
